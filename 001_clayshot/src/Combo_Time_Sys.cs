@@ -31,6 +31,8 @@ namespace clayshot
 						combo_time = 0.0f;
 					}
 					this.Combo_Text.gameObject.SetActive (false);
+				} else {
+					this.Combo_Text.gameObject.SetActive (true);
 				}
 			} else {
 				combo_time = 0.0f;
