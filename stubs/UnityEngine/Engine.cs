@@ -222,7 +222,7 @@ namespace UnityEngine
 	{
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) => Raycast(ray.origin, ray.direction, out hitInfo, distance);
 
-		// The nearest sphere that the ray enters within the distance; one around the origin is not hit.
+		// The nearest sphere that the ray enters within the distance; one that holds the origin is not hit.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = new RaycastHit();
