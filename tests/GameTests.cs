@@ -94,7 +94,7 @@ public class GameTests : SceneTest
 		Look(-30, 0);
 		Fire();
 		Assert.Null(GameObject.Find("Startbutton"));
-		Assert.Equal(1, Engine.Objects.Count(g => g.name == "effect(Clone)"));
+		Assert.Equal(1, Count("effect(Clone)"));
 		Run(0.9f);
 		Assert.Equal("MAIN", Application.loadedLevelName);
 		Run(0.1f);
@@ -143,8 +143,8 @@ public class GameTests : SceneTest
 		Assert.True(gun.bullet_set[8].activeSelf && Player_Shooting.shooting);
 		Assert.Equal("Shoot", gun.anim.playing);
 		Assert.True(gun.audio.isPlaying && !gun.Reloading.isPlaying);
-		Assert.Equal(1, Engine.Objects.Count(g => g.name == "bullet(Clone)"));
-		Assert.Equal(1, Engine.Objects.Count(g => g.name == "muzzle(Clone)"));
+		Assert.Equal(1, Count("bullet(Clone)"));
+		Assert.Equal(1, Count("muzzle(Clone)"));
 		Input.buttons.Clear();
 		Run(0.1f);
 		Assert.False(Player_Shooting.shooting);
