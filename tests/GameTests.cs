@@ -72,14 +72,19 @@ public class GameTests : SceneTest
 		Engine.Step();
 		Assert.Equal(Color.red, Find<OpenScript>().Main.renderer.material.color);
 		Fire();
+		Engine.Step();
 		Assert.Equal("MAIN", Application.loadedLevelName);
 
 		Load("Clay_OPENING");
 		Look(-20, 0);
 		Run(1.05f);
 		Assert.Equal("Clay_OPENING", Application.loadedLevelName);
+		var loads = 0;
+		Engine.loaded = name => loads++;
 		Run(0.1f);
 		Assert.Equal("Clay_GAME", Application.loadedLevelName);
+		Run(0.1f);
+		Assert.Equal(1, loads);
 
 		Engine.Reset();
 		Add<opening_manager>().loadView = new GameObject("loadView");
@@ -104,10 +109,17 @@ public class GameTests : SceneTest
 	[Fact]
 	public void FailAndClearMenusRetryAndQuit()
 	{
+		var loads = 0;
+		Engine.loaded = name => loads++;
 		Load("Clay_FAIL");
 		Look(20, 0);
 		Run(1.15f);
 		Assert.Equal("Clay_GAME", Application.loadedLevelName);
+
+		Load("Clay_CLEAR");
+		Look(-20, 0);
+		Run(1.2f);
+		Assert.Equal(("Clay_OPENING", 4), (Application.loadedLevelName, loads));
 
 		Load("Clay_CLEAR");
 		Look(20, 0);

@@ -219,7 +219,7 @@ public class ScriptTests : SceneTest
 		fade.Text = Text();
 		var profiler = Add<MyProfiler>();
 		Run(0.5f);
-		Assert.Equal(127.5f, fade.Text.color.r, 1);
+		Assert.Equal(0.5f, fade.Text.color.r, 1);
 		Run(0.5f);
 		Assert.Equal(new Vector3(0, 0.985f, -0.174f), Forward(barrel), new Near(0.01f));
 		Assert.Equal("Bat_Fly", bat.playing);
@@ -230,7 +230,7 @@ public class ScriptTests : SceneTest
 		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Run(0.25f);
 		Assert.True(fade.FadeOut_ing);
-		Assert.InRange(fade.Text.color.r, 55, 70);
+		Assert.InRange(fade.Text.color.r, 0.2f, 0.3f);
 		Assert.InRange((int)typeof(MyProfiler).GetField("lastFps", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(profiler), 59, 62);
 	}
 

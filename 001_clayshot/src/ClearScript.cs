@@ -45,12 +45,14 @@ namespace clayshot
 					Debug.Log ("Hit Name : " + hit.collider.name);
 					Main.renderer.material.color = Color.red;
 					Exit.renderer.material.color = Color.white;
+					if (selectMenu != MENUSEL.MAIN) aimTime = 0;
 					selectMenu = MENUSEL.MAIN;
 					aimTime += Time.deltaTime;
 				}else if (hit.collider.name == "EXIT"){
 					Debug.Log ("Hit Name : " + hit.collider.name);
 					Main.renderer.material.color = Color.white;
 					Exit.renderer.material.color = Color.red;
+					if (selectMenu != MENUSEL.EXIT) aimTime = 0;
 					selectMenu = MENUSEL.EXIT;
 					aimTime += Time.deltaTime;
 				}else{
@@ -75,6 +77,7 @@ namespace clayshot
 
 			// Dwell selection: about 66 frames of steady gaze at 60 fps.
 			if (aimTime >= 1.1f) {
+				aimTime = 0;
 				switch(selectMenu){
 				case MENUSEL.MAIN:
 					StartCoroutine(NewScene("Clay_OPENING"));

@@ -48,12 +48,14 @@ namespace clayshot
 					Debug.Log ("Hit Name : " + hit.collider.name);
 					Main.renderer.material.color = Color.red;
 					Retry.renderer.material.color = Color.white;
+					if (selectMenu != MENUSEL.MAIN) aimTime = 0;
 					selectMenu = MENUSEL.MAIN;
 					aimTime += Time.deltaTime;
 				}else if (hit.collider.name == "RETRY"){
 					Debug.Log ("Hit Name : " + hit.collider.name);
 					Main.renderer.material.color = Color.white;
 					Retry.renderer.material.color = Color.red;
+					if (selectMenu != MENUSEL.RETRY) aimTime = 0;
 					selectMenu = MENUSEL.RETRY;
 					aimTime += Time.deltaTime;
 				}else{
@@ -77,6 +79,7 @@ namespace clayshot
 			
 			// Dwell selection: about 66 frames of steady gaze at 60 fps.
 			if (aimTime >= 1.1f) {
+				aimTime = 0;
 				switch(selectMenu){
 				case MENUSEL.MAIN:
 					StartCoroutine(NewScene("Clay_OPENING"));

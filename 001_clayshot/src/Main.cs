@@ -19,14 +19,12 @@ namespace clayshot
 		{
 			if (FadeIn_ing) {
 				_time += Time.deltaTime;                      
-				// Channels of 255 lie far above the 0–1 range; at t 0.99 red is still 2.55, so the
-				// text stays bright until the very end.
-				Text.color = Color.Lerp (new Color (255, 255, 255, Fade_Max), new Color (0, 0, 0, 0), _time / FadeIn_Time);       //Color.Lerp(시작값, 목표값, 시간)
+				Text.color = Color.Lerp (new Color (1, 1, 1, Fade_Max), new Color (0, 0, 0, 0), _time / FadeIn_Time);       //Color.Lerp(시작값, 목표값, 시간)
 			}
 		
 			if (FadeOut_ing) {
 				_time += Time.deltaTime;
-				Text.color = Color.Lerp (new Color (0, 0, 0, 0), new Color (255, 255, 255, Fade_Max), _time / FadeOut_Time);     //Color.Lerp(시작값, 목표값, 시간)
+				Text.color = Color.Lerp (new Color (0, 0, 0, 0), new Color (1, 1, 1, Fade_Max), _time / FadeOut_Time);     //Color.Lerp(시작값, 목표값, 시간)
 			}
 		
 			// This check runs first and zeroes _time, so both phases cannot flip in one frame;

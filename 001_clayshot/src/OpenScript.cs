@@ -45,11 +45,15 @@ namespace clayshot
 				if(hit.collider.name == "GAME"){
 					Debug.Log ("Hit Name : " + hit.collider.name);
 					Game.renderer.material.color = Color.red;
+					Main.renderer.material.color = Color.white;
+					if (selectMenu != MENUSEL.GAME) aimTime = 0;
 					selectMenu = MENUSEL.GAME;
 					aimTime += Time.deltaTime;
 				}else if (hit.collider.name == "MAIN"){
 					Debug.Log ("Hit Name : " + hit.collider.name);
+					Game.renderer.material.color = Color.white;
 					Main.renderer.material.color = Color.red;
+					if (selectMenu != MENUSEL.MAIN) aimTime = 0;
 					selectMenu = MENUSEL.MAIN;
 					aimTime += Time.deltaTime;
 				}else{
@@ -73,6 +77,7 @@ namespace clayshot
 			
 			// Dwell selection: about 66 frames of steady gaze at 60 fps.
 			if (aimTime >= 1.1f) {
+				aimTime = 0;
 				switch(selectMenu){
 				case MENUSEL.GAME:
 					StartCoroutine(NewScene("Clay_GAME"));

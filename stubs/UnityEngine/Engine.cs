@@ -17,9 +17,10 @@ namespace UnityEngine
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-		static int frame, levelFrame;
+		internal static int frame;
+		static int levelFrame;
 		internal static string pending;
-		internal static AsyncOperation loading;
+		internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
 
 		public static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>();
 		public static Action<string> loaded;
@@ -39,6 +40,7 @@ namespace UnityEngine
 		{
 			Clear();
 			pending = null;
+			loads.Clear();
 			quit = false;
 			Input.Clear();
 		}
@@ -60,7 +62,12 @@ namespace UnityEngine
 				due.Remove(d.Key);
 				Remove(d.Key);
 			}
-			if (pending != null) Load();
+			if (pending != null) Load(pending, null);
+			else if (loads.Count > 0 && loads[0].frame < frame) {
+				var op = loads[0];
+				loads.RemoveAt(0);
+				Load(op.level, op);
+			}
 		}
 
 		static List<MonoBehaviour> Behaviours() => Objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
@@ -122,10 +129,8 @@ namespace UnityEngine
 			foreach (var child in scene.Where(x => x.transform.parent == g.transform).ToList()) Remove(child);
 		}
 
-		static void Load()
+		static void Load(string name, AsyncOperation op)
 		{
-			string name = pending;
-			var op = loading;
 			pending = null;
 			Clear();
 			levelFrame = frame;
@@ -179,10 +184,12 @@ namespace UnityEngine
 		// The scene is cleared and the level's builder run at the end of the frame.
 		public static void LoadLevel(string name) => Engine.pending = name;
 
+		// Async loads run in the order asked, one a frame, from the end of the frame after it.
 		public static AsyncOperation LoadLevelAsync(string levelName)
 		{
-			LoadLevel(levelName);
-			return Engine.loading = new AsyncOperation();
+			var op = new AsyncOperation { level = levelName, frame = Engine.frame };
+			Engine.loads.Add(op);
+			return op;
 		}
 
 		public static void Quit() => Engine.quit = true;
@@ -190,6 +197,8 @@ namespace UnityEngine
 
 	public class AsyncOperation
 	{
+		internal string level;
+		internal int frame;
 		public bool isDone { get; internal set; }
 	}
 
