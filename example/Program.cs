@@ -89,7 +89,7 @@ public static class Scenes
 		menu.loadView = Hidden("loadView");
 	}
 
-	static GameObject Effect()
+	public static GameObject Effect()
 	{
 		var effect = Engine.Prefab("effect");
 		var flare = effect.AddComponent<Destroy_pigeon>();

@@ -148,19 +148,14 @@ public class ScriptTests : SceneTest
 		Assert.Equal(new[] { "effect/muzzle0000", "effect/muzzle0001", "effect/muzzle0002" }, shown.ToArray());
 		Assert.Equal(0, Count("muzzle(Clone)"));
 
-		var hit = Engine.Prefab("hit");
-		var p = hit.AddComponent<Destroy_pigeon>();
-		p.path = "effect";
-		p.fileBase = "pigeon";
-		p.numOfFile = 8;
-		p.isFire = true;
-		p.FlareMaterial = new Material(null);
+		var hit = Scenes.Effect();
+		var p = hit.GetComponent<Destroy_pigeon>();
 		UnityEngine.Object.Instantiate(hit, new Vector3(0, 0, 5), Quaternion.identity);
 		Engine.Step();
 		Assert.Equal("effect/pigeon0001", p.FlareMaterial.mainTexture.name);
 		Run(6 / 60f);
 		Assert.Equal("effect/pigeon0007", p.FlareMaterial.mainTexture.name);
-		Assert.Equal(0, Count("hit(Clone)"));
+		Assert.Equal(0, Count("effect(Clone)"));
 
 		var reload = Add<Destroy_reload>("reload");
 		reload.transform.position = new Vector3(0, 0, 10);
