@@ -6,7 +6,7 @@ using net.unity.vr.fxvrsdk.sensor;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 8 and 18: the game's scenes from the example's builders.
+// The game's scenes from the example's builders.
 public class GameTests : SceneTest
 {
 	public GameTests()

@@ -22,7 +22,7 @@ public abstract class SceneTest
 	protected static Vector3 Forward(Component c) => c.transform.rotation * Vector3.forward;
 }
 
-// Jobs 9 to 17: the scripts that need no scene of the game.
+// The scripts that need no scene of the game.
 public class ScriptTests : SceneTest
 {
 	[Fact]
