@@ -26,7 +26,6 @@ namespace clayshot
 		// Use this for initialization
 		void Start () {
 			selectMenu = MENUSEL.NONE;
-			selectMenu = MENUSEL.NONE;
 			aimTime = 0;
 		}
 		
@@ -36,7 +35,6 @@ namespace clayshot
 			// Ray from the viewport centre, where the head points.
 			Ray aiming = ViewCamra.ViewportPointToRay (new Vector3 (0.5f, 0.5f, 0));
 			RaycastHit hit;
-			hit = new RaycastHit ();
 			
 			// If the ray hits nothing within 100 units, the selection and aimTime keep their
 			// previous values.
