@@ -195,7 +195,6 @@ public class Targetkit : MonoBehaviour {
 			ready_cnt.delay_time = 0;
 			Player.Shot_cnt = 0;
 			Player.cur_Game_Stage++;
-			Player.cur_Game_Stage = Player.cur_Game_Stage;
 			target_cnt.text = "Shot : " + Player.Shot_cnt +  " / 0";
 
 		}
