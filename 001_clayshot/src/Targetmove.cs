@@ -15,7 +15,7 @@ public class Targetmove : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		transform.Translate(Vector3.right * Time.deltaTime * speed/(float)10);
+		transform.Translate(Vector3.right * Time.deltaTime * speed/10);
 		transform.Translate(Vector3.up * Time.deltaTime * Up_speed/5);
 
 

@@ -15,7 +15,7 @@ public class Targetmove_double : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		transform.Translate(Vector3.right * Time.deltaTime * speed/(float)10);
+		transform.Translate(Vector3.right * Time.deltaTime * speed/10);
 		transform.Translate(Vector3.up * Time.deltaTime * Up_speed/5);
 		Destroy(this.gameObject,5.0f);
 		speed +=2;

@@ -41,6 +41,6 @@ public class MouseLookCamera : UnityEngine.MonoBehaviour
 		rotaX += UnityEngine.Input.GetAxis("Mouse X") * sensityX;
 		// Angles accumulate across frames; pitch is negated so moving the mouse up tilts the view
 		// up.
-		GameObject.transform.localEulerAngles = new UnityEngine.Vector3(-rotaY, rotaX, (float) 0);
+		GameObject.transform.localEulerAngles = new UnityEngine.Vector3(-rotaY, rotaX, 0);
 	}
 }

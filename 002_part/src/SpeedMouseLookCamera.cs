@@ -41,6 +41,6 @@ public class SpeedMouseLookCamera : UnityEngine.MonoBehaviour
 		rotaY += UnityEngine.Input.GetAxis("Mouse Y") * sensityY;
 		rotaX += UnityEngine.Input.GetAxis("Mouse X") * sensityX;
 		// Rotates the object this script is on; negated pitch makes upward mouse movement look up.
-		gameObject.transform.localEulerAngles = new UnityEngine.Vector3(-rotaY, rotaX, (float) 0);
+		gameObject.transform.localEulerAngles = new UnityEngine.Vector3(-rotaY, rotaX, 0);
 	}
 }

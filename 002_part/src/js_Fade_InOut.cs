@@ -21,15 +21,14 @@ public class js_Fade_InOut : UnityEngine.MonoBehaviour
 
 	public virtual void OnGUI ()
 	{
-		alpha += ((float) fadeDir) * fadeSpeed * UnityEngine.Time.deltaTime;
+		alpha += fadeDir * fadeSpeed * UnityEngine.Time.deltaTime;
 		alpha = UnityEngine.Mathf.Clamp01(alpha);
-		UnityEngine.Color color;
-		color = UnityEngine.GUI.color;
+		UnityEngine.Color color = UnityEngine.GUI.color;
 		color.a = alpha;
 		UnityEngine.GUI.color = color;
 		UnityEngine.GUI.depth = drawDepth;
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float) 0, (float) 0, (float) (UnityEngine.Screen.width / 2), (float) UnityEngine.Screen.height), fadeOutTexture);
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2), (float) 0, (float) (UnityEngine.Screen.width / 2), (float) UnityEngine.Screen.height), fadeOutTexture);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width / 2, UnityEngine.Screen.height), fadeOutTexture);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2, 0, UnityEngine.Screen.width / 2, UnityEngine.Screen.height), fadeOutTexture);
 		// Cleared in OnGUI, after Update has read it in the same frame, so each shot restarts the
 		// flash once.
 		beShot = false;
@@ -47,11 +46,9 @@ public class js_Fade_InOut : UnityEngine.MonoBehaviour
 
 		public virtual void Update ()
 	{
-		bool shot;
-		shot = true;
 		// A shot resets the overlay to full opacity; at 0.1 per second it fades out in about ten
 		// seconds.
-		if (object.Equals(beShot, shot))
+		if (beShot)
 		{
 			alpha = 1F;
 			fadeIn();

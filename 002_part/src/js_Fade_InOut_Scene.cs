@@ -17,14 +17,13 @@ public class js_Fade_InOut_Scene : UnityEngine.MonoBehaviour
 	{
 		// Alpha drops by fadeSpeed per second, so at 0.3 the overlay clears from 1 to 0 in about
 		// 3.3 seconds.
-		alpha += ((float) fadeDir) * fadeSpeed * UnityEngine.Time.deltaTime;
+		alpha += fadeDir * fadeSpeed * UnityEngine.Time.deltaTime;
 		alpha = UnityEngine.Mathf.Clamp01(alpha);
-		UnityEngine.Color color;
-		color = UnityEngine.GUI.color;
+		UnityEngine.Color color = UnityEngine.GUI.color;
 		color.a = alpha;
 		UnityEngine.GUI.color = color;
 		UnityEngine.GUI.depth = drawDepth;
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float) 0, (float) 0, (float) UnityEngine.Screen.width, (float) UnityEngine.Screen.height), fadeOutTexture);
+		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), fadeOutTexture);
 		// Clamp01 lets alpha reach exactly zero, so the overlay removes itself once fully
 		// transparent.
 		if (alpha == 0F)
