@@ -22,7 +22,7 @@ namespace clayshot
 					
 						string result = string.Empty;
 						int n = 1;              //default digit
-						int num2 = num;
+						int original = num;
 					
 						// Counts decimal digits, so 0 still counts as one digit.
 						while ((num = num / 10) != 0) {
@@ -34,7 +34,7 @@ namespace clayshot
 								result += "0";
 						}
 				
-						result += num2 + string.Empty;
+						result += original + string.Empty;
 				
 						return result;
 				}

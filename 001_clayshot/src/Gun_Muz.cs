@@ -12,7 +12,7 @@ namespace clayshot
 					/// </summary>
 					static public Texture[] flareTexture_Gun_Muz;
 		
-					Shader shaderName;
+					Shader shader;
 		
 					void Awake ()
 					{
@@ -38,8 +38,8 @@ namespace clayshot
 							}
 
 							if (gameObject.GetComponent<MeshRenderer> () != null) {
-									shaderName = Shader.Find ("Unlit/Transparent");
-									renderer.material = new Material (shaderName);
+									shader = Shader.Find ("Unlit/Transparent");
+									renderer.material = new Material (shader);
 									renderer.material.mainTexture = flareTexture_Gun_Muz [0];
 							}
 					}
